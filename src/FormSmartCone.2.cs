@@ -82,7 +82,7 @@ namespace SmartCone
             }
             else
             {
-                MessageBox.Show(naturalGasTypical.failMessage);
+                MessageBox.Show(steam.failMessage);
                 return false;
             }
             return true;

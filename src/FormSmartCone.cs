@@ -1,13 +1,60 @@
 using System;
 using SmartCone;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SmartCone
 {
     public partial class FormSmartCone : Form
     {
+        // How ValidateUserEntry checks a value: above 0, within min..max, or not below min.
+        private enum RangeType { POSITIVE, FULL_RANGE, LOW_RANGE };
+
+        private UserDataClass UserData = new UserDataClass();
+        private FluidClass CurrentFluid;
+        private NaturalGasTypical naturalGasTypical = new NaturalGasTypical();
+        private NaturalGasAGA8 naturalGasAGA8 = new NaturalGasAGA8();
+        private TypicalAir typicalAir = new TypicalAir();
+        private Steam steam = new Steam();
+        private Liquid liquid = new Liquid();
+        private bool CalculationExecuted = false;
+        private bool FluidTupeChange = false;
+        private int prviousDensityUnitsIndex = 0;
+
+        /// <summary>
+        /// Selects the first meter, ARC and fluid and US units, so that the handlers set the current
+        /// fluid, the presets, Beta and the discharge coefficient; the splash covers the window until
+        /// the timer hides it.
+        /// </summary>
+        public FormSmartCone()
+        {
+            InitializeComponent();
+            cmbLengthUnits.SelectedIndex = (int)Units.LenghtUnits.INCH;
+            cmbMeter.SelectedIndex = 0;
+            cmbARCSelection.SelectedIndex = 0;
+            cmbDPUnits.SelectedIndex = (int)Units.DPUnits.INCH;
+            cmbPressureUnits.SelectedIndex = (int)Units.PressureUnits.PSIA;
+            cmbBasePressureUnits.SelectedIndex = (int)Units.PressureUnits.PSIA;
+            cmbAtmUnits.SelectedIndex = (int)Units.PressureUnits.PSIA;
+            cmbTemperatureUnits.SelectedIndex = (int)Units.TemperatureUnits.DEG_F;
+            cmbTempBaseUnits.SelectedIndex = (int)Units.TemperatureUnits.DEG_F;
+            cmbViscosityUnits.SelectedIndex = (int)Units.ViscosityUnits.CP;
+            cmbHeatValUnits.SelectedIndex = (int)Units.HeatValUnits.BTU_FT3;
+            cmbFlowRateUnits.SelectedIndex = (int)Units.FlowrateUnits.MSCFD;
+            cmbDensityUnits.SelectedIndex = (int)Units.DensityUnits.LBM_FT3;
+            cmbFlowDensityOverrideUnits.SelectedIndex = 0;
+            cmbBaseDensityOverrideUnits.SelectedIndex = 0;
+            cmbFlowDensityOverrideUnitsLiquid.SelectedIndex = 0;
+            cmbBaseDensityOverrideUnitsLiquid.SelectedIndex = 0;
+            cmbFluidType.SelectedIndex = 0;
+            Splash.BringToFront();
+        }
+
         /// <summary>
         /// Copies every form field into UserData and validates it in a fixed order. It returns
         /// false at the first entry that fails, so the fields checked later keep whatever values
@@ -412,6 +459,7 @@ namespace SmartCone
                 case 3:
                     // Steam quality is entered as a percentage from 0 to 100.
                     if (!ValidateUserPercentage(txtSteamQ, 0.0, 100.0, true, "Steam Quality")) return false;
+                    UserData.SteamQuality = Convert.ToDouble(txtSteamQ.Text);
                     break;
             }
             return true;
@@ -631,5 +679,189 @@ namespace SmartCone
             }
         }
 
+        private bool ValidateUserEntry(TextBox box, string name, ref double value, RangeType range, double min = 0.0, double max = 0.0)
+        {
+            bool valid = double.TryParse(box.Text, out value);
+            if (valid && range == RangeType.POSITIVE) valid = value > 0.0;
+            if (valid && range != RangeType.POSITIVE) valid = (value >= min) && (range == RangeType.LOW_RANGE || value <= max);
+            if (valid) return true;
+
+            string limits = string.Format("from {0:g} to {1:g}", min, max);
+            if (range == RangeType.POSITIVE) limits = "greater than 0";
+            if (range == RangeType.LOW_RANGE) limits = string.Format("not lower than {0:g}", min);
+            MessageBox.Show(string.Format("{0} must be a number {1}.", name, limits), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            box.SelectAll();
+            box.Focus();
+            return false;
+        }
+
+        private bool ValidateUserPercentage(TextBox box, double min, double max, bool showMessage, string name)
+        {
+            double value;
+            if (double.TryParse(box.Text, out value) && value >= min && value <= max) return true;
+            if (showMessage)
+            {
+                MessageBox.Show(string.Format("{0} must be a number from {1:g} to {2:g} %.", name, min, max), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                box.SelectAll();
+                box.Focus();
+            }
+            return false;
+        }
+
+        // The Detail composition boxes in the order of UserData.gas_components.
+        private TextBox[] AGA8DetailTextBoxes
+        {
+            get
+            {
+                return new TextBox[] { textBoxMethane, textBoxNitrogen, textBoxCarbonDioxide, textBoxEthane, textBoxPropane, textBoxWater,
+                    textBoxHydrogenSulfide, textBoxHydrogen, textBoxCarbonMonoxide, textBoxOxigen, textBoxIButane, textBoxNButane,
+                    textBoxIPentane, textBoxNPentane, textBoxNHexane, textBoxNHeptane, textBoxNOctane, textBoxNNonane, textBoxNDecane,
+                    textBoxHelium, textBoxArgon };
+            }
+        }
+
+        /// <summary>
+        /// The chosen method's composition boxes each hold 0 to 100 %, and the Detail ones sum to 100 %.
+        /// </summary>
+        private bool checkComponentsAGA8TextBoxes(AGA8.Method method, bool showMessage)
+        {
+            TextBox[] boxes = AGA8DetailTextBoxes;
+            if (method == AGA8.Method.GROSS1) boxes = new TextBox[] { textBoxG1CO2, textBoxG1Hydrogen, textBoxG1CO };
+            if (method == AGA8.Method.GROSS2) boxes = new TextBox[] { textBoxG2Nitrogen, textBoxG2CO2, textBoxG2Hydrogen, textBoxG2CO };
+            foreach (TextBox box in boxes)
+            {
+                if (!ValidateUserPercentage(box, 0.0, 100.0, showMessage, box.Name.Substring("textBox".Length))) return false;
+            }
+            if (method == AGA8.Method.DETAIL && getVoulumeSumAGA8Detail() != 100.0)
+            {
+                if (showMessage) MessageBox.Show("The AGA 8 Detail composition must sum to 100 %.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            return true;
+        }
+
+        private bool checkComponentsAGA8DetailTextBoxes()
+        {
+            double value;
+            foreach (TextBox box in AGA8DetailTextBoxes)
+            {
+                if (!double.TryParse(box.Text, out value)) return false;
+            }
+            return true;
+        }
+
+        private double getVoulumeSumAGA8Detail()
+        {
+            double sum = 0.0;
+            foreach (TextBox box in AGA8DetailTextBoxes) sum += Convert.ToDouble(box.Text);
+            return Math.Round(sum, 6);
+        }
+
+        private bool Calculate_TypicalGas()
+        {
+            if (!Run_AGA8_Detail_Calculation(UserData.gas_components)) return false;
+            UpdateFlowResults(CurrentFluid.DP_Table((Units.DPUnits)cmbDPUnits.SelectedIndex, (Units.FlowrateUnits)cmbFlowRateUnits.SelectedIndex));
+            return true;
+        }
+
+        /// <summary>
+        /// Runs the current fluid's gas calculation with the Detail method and shows its densities and
+        /// flowing compressibility, or its failMessage.
+        /// </summary>
+        private bool Run_AGA8_Detail_Calculation(double[] components)
+        {
+            UserData.gas_components = components;
+            UserData.AGA8_method = (int)AGA8.Method.DETAIL;
+            if (!CurrentFluid.CalculateGasFlow())
+            {
+                MessageBox.Show(CurrentFluid.failMessage);
+                return false;
+            }
+            txtFlowingDensity.Text = string.Format("{0:0.########}", CurrentFluid.getFlowDensity());
+            txtBaseDensity.Text = string.Format("{0:0.########}", CurrentFluid.getBaseDensity());
+            txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingComresibility());
+            return true;
+        }
+
+        private Customer GetCustomerInfo()
+        {
+            Customer customer = new Customer();
+            customer.CustomerName = textBoxCustomerName.Text;
+            customer.Location = textBoxLocation.Text;
+            customer.TagNumber = textBoxTagNumber.Text;
+            customer.Date = dateTimePickerCustomer.Value.ToShortDateString();
+            return customer;
+        }
+
+        private void SaveConeFile()
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Cone files (*.cone)|*.cone";
+            if (dialog.ShowDialog(this) == DialogResult.OK) WriteConeFile(dialog.FileName);
+        }
+
+        private void OpenConeFile()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Cone files (*.cone)|*.cone";
+            if (dialog.ShowDialog(this) == DialogResult.OK) ReadConeFile(dialog.FileName);
+        }
+
+        /// <summary>
+        /// The entry controls a cone file holds: combos, check boxes, the date and the editable text
+        /// boxes, in the order they are declared.
+        /// </summary>
+        private List<Control> ConeFileControls()
+        {
+            List<Control> controls = new List<Control>();
+            foreach (FieldInfo field in typeof(FormSmartCone).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                Control control = field.GetValue(this) as Control;
+                if (control is ComboBox || control is CheckBox || control is DateTimePicker || (control is TextBox && !((TextBox)control).ReadOnly)) controls.Add(control);
+            }
+            return controls;
+        }
+
+        private void WriteConeFile(string fileName)
+        {
+            List<string> lines = new List<string>();
+            foreach (Control control in ConeFileControls())
+            {
+                string value = control.Text;
+                if (control is ComboBox) value = ((ComboBox)control).SelectedIndex.ToString();
+                if (control is CheckBox) value = ((CheckBox)control).Checked.ToString();
+                if (control is DateTimePicker) value = ((DateTimePicker)control).Value.ToString("s");
+                lines.Add(control.Name + "=" + value);
+            }
+            File.WriteAllLines(fileName, lines.ToArray());
+        }
+
+        /// <summary>
+        /// Restores the combos first and the other entries after, so that the preset handlers do not
+        /// overwrite what the file holds. Nothing is recalculated until the next Calculate.
+        /// </summary>
+        private void ReadConeFile(string fileName)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            foreach (string line in File.ReadAllLines(fileName))
+            {
+                int separator = line.IndexOf('=');
+                if (separator > 0) values[line.Substring(0, separator)] = line.Substring(separator + 1);
+            }
+            CalculationExecuted = false;
+            List<Control> controls = ConeFileControls();
+            foreach (Control control in controls)
+            {
+                if (control is ComboBox && values.ContainsKey(control.Name)) ((ComboBox)control).SelectedIndex = int.Parse(values[control.Name]);
+            }
+            foreach (Control control in controls)
+            {
+                if (control is ComboBox || !values.ContainsKey(control.Name)) continue;
+                string value = values[control.Name];
+                if (control is CheckBox) ((CheckBox)control).Checked = bool.Parse(value);
+                else if (control is DateTimePicker) ((DateTimePicker)control).Value = DateTime.Parse(value, CultureInfo.InvariantCulture);
+                else control.Text = value;
+            }
+        }
      }
 }

@@ -162,7 +162,7 @@ namespace SmartCone
         /// in those cases. Example with 0.101325: 0.2 MPa Abs is 0.098675 MPa Gage and 0.98675 BAR
         /// Gage.
         /// </summary>
-        public static double ConvertPressure(double Value, PressureUnits FromUnits, PressureUnits ToUnits, double ATM_CONST_MPA)
+        public static double ConvertPressure(double Value, PressureUnits FromUnits, PressureUnits ToUnits, double ATM_CONST_MPA = 0.101325)
         {
             double res = 0;
 
