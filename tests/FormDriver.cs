@@ -67,7 +67,7 @@ namespace SmartCone.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form open in new List<Form>(Application.OpenForms.Count > 0 ? ToList(Application.OpenForms) : new List<Form>()))
+                foreach (Form open in ToList(Application.OpenForms))
                 {
                     if (!open.Modal) continue;
                     FieldInfo message = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
