@@ -142,7 +142,8 @@ namespace SmartCone
                 case 0:
                 case 1:
                 case 2:
-                    if (!ValidateUserEntry(txtSpecificGravity, "Specific Gravity", ref UserData.Gas_SG, RangeType.FULL_RANGE, 0.554, 0.87)) return false;
+                    // The natural gas range does not hold for air, whose specific gravity is 1.
+                    if (!ValidateUserEntry(txtSpecificGravity, "Specific Gravity", ref UserData.Gas_SG, (cmbFluidType.SelectedIndex == 2) ? RangeType.POSITIVE : RangeType.FULL_RANGE, 0.554, 0.87)) return false;
 
                     // Gas pressure limits are 7.25 to 40000 psia. They are converted to the
                     // selected unit using the atmospheric offset. In a gauge unit the lower limit

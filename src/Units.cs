@@ -88,7 +88,7 @@ namespace SmartCone
                         break;
 
                     case ViscosityUnits.KG_MH:
-                         res = Value * 3630;
+                         res = Value * 3600;
                         break;
 
                     case ViscosityUnits.KGS_M2:
@@ -125,7 +125,7 @@ namespace SmartCone
                         break;
 
                     case ViscosityUnits.KG_MH:
-                         res = Value / 3630;
+                         res = Value / 3600;
                         break;
 
                     case ViscosityUnits.KGS_M2:
@@ -684,6 +684,10 @@ namespace SmartCone
                     case MassUnits.KGD:
                         res = Value * 0.453592 * 24 * 3600;
                         break;
+
+                    case MassUnits.LBS:
+                        res = Value;
+                        break;
                 }
             }
             else if ((int)ToUnits == (int)MassUnits.LBS)
@@ -729,9 +733,9 @@ namespace SmartCone
             }
             else
             {
-                // When neither side is lb/s, the value is returned unchanged and not routed
-                // through the hub. Only pairs that include LBS are actually converted.
-                res = Value;
+                // When neither side is lb/s, the value goes in two steps through the hub.
+                res = ConvertMassFlowrate(Value, FromUnits, MassUnits.LBS);
+                res = ConvertMassFlowrate(res, MassUnits.LBS, ToUnits);
             }
             return res;
         }
