@@ -111,8 +111,8 @@ namespace SmartCone
         }
 
         /// <summary>
-        /// Flow at 10, 25, 50, 75 and 100 % of the max. DP: DP, volume flow at base conditions, mass
-        /// flow and Reynolds number.
+        /// Flow at 10, 25, 50, 75 and 100 % of the max. DP: DP, volume flow at base conditions (at
+        /// flowing conditions for ABPD), mass flow and Reynolds number.
         /// </summary>
         public DataTable DP_Table(Units.DPUnits dp, Units.FlowrateUnits flow)
         {
@@ -133,16 +133,18 @@ namespace SmartCone
             foreach (double share in new double[] { 0.10, 0.25, 0.50, 0.75, 1.00 })
             {
                 double dpPa = Units.ConvertDP(UserData.max_dp * share, UserData.dp_unit, Units.DPUnits.KPA) * 1000.0;
-                double qm = 0.0, qv = 0.0, Re = 0.0;
+                double qm = 0.0, qv = 0.0, qa = 0.0, Re = 0.0;
                 if (rho_f > 0.0 && rho_b > 0.0)
                 {
                     double eps = (UserData.FluidCompressibilityType == 0) ? ExpansionFactor(beta, dpPa, UserData.k, Pf) : 1.0;
                     qm = UserData.Cd * eps * Math.PI / 4.0 * D * D * beta * beta / Math.Sqrt(1.0 - Math.Pow(beta, 4)) * Math.Sqrt(2.0 * dpPa * rho_f);
                     qv = qm / rho_b;
+                    qa = qm / rho_f;
                     Re = 4.0 * qm / (Math.PI * D * mu);
                 }
                 table.Rows.Add(string.Format("{0:0.####}", Units.ConvertDP(UserData.max_dp * share, UserData.dp_unit, dp)),
-                    string.Format("{0:0.####}", Units.ConvertFlowrate(qv * 86400.0, Units.FlowrateUnits.SM3D, flow)),
+                    // ABPD is the actual volume, at flowing conditions; Units passes it on as given.
+                    string.Format("{0:0.####}", (flow == Units.FlowrateUnits.ABPD) ? Units.ConvertFlowrate(qa * 86400.0, Units.FlowrateUnits.SM3D, Units.FlowrateUnits.BPD) : Units.ConvertFlowrate(qv * 86400.0, Units.FlowrateUnits.SM3D, flow)),
                     string.Format("{0:0.####}", Units.ConvertMassFlowrate(qm / 0.453592, Units.MassUnits.LBS, (Units.MassUnits)Enum.Parse(typeof(Units.MassUnits), massUnit))),
                     string.Format("{0:0}", Re));
             }
