@@ -26,7 +26,7 @@ namespace SmartCone
         {
             double res = 0;
 
-            if ((int)FromUnits == (int)LenghtUnits.MM)
+            if (FromUnits == LenghtUnits.MM)
             {
                 switch (ToUnits)
                 {
@@ -39,7 +39,7 @@ namespace SmartCone
                         break;
                 }
             }
-            else if ((int)ToUnits == (int)LenghtUnits.MM)
+            else if (ToUnits == LenghtUnits.MM)
             {
                 switch (FromUnits)
                 {
@@ -75,7 +75,7 @@ namespace SmartCone
 
             // The value is first tested against the hub unit; a unit that has no case in the
             // switch leaves res at 0.
-            if ((int)FromUnits == (int)ViscosityUnits.PAS)
+            if (FromUnits == ViscosityUnits.PAS)
             {
                 switch (ToUnits)
                 {
@@ -112,7 +112,7 @@ namespace SmartCone
                         break;
                 }
             }
-            else if ((int)ToUnits == (int)ViscosityUnits.PAS)
+            else if (ToUnits == ViscosityUnits.PAS)
             {
                 switch (FromUnits)
                 {
@@ -168,7 +168,7 @@ namespace SmartCone
 
             // Gauge results here subtract an atmosphere, so an absolute value below atmospheric
             // gives a negative gauge reading.
-            if ((int)FromUnits == (int)PressureUnits.MPAA)
+            if (FromUnits == PressureUnits.MPAA)
             {
                 switch (ToUnits)
                 {
@@ -220,7 +220,7 @@ namespace SmartCone
                         
                 }
             }
-            else if ((int)ToUnits == (int)PressureUnits.MPAA)
+            else if (ToUnits == PressureUnits.MPAA)
             {
                 switch (FromUnits)
                 {
@@ -281,7 +281,7 @@ namespace SmartCone
         {
             double res = 0;
 
-            if ((int)FromUnits == (int)TemperatureUnits.DEG_K)
+            if (FromUnits == TemperatureUnits.DEG_K)
             {
                 switch (ToUnits)
                 {
@@ -305,7 +305,7 @@ namespace SmartCone
                         
                 }
             }
-            else if ((int)ToUnits == (int)TemperatureUnits.DEG_K)
+            else if (ToUnits == TemperatureUnits.DEG_K)
             {
                 switch (FromUnits)
                 {
@@ -341,7 +341,7 @@ namespace SmartCone
         {
             double res = 0;
 
-            if ((int)FromUnits == (int)DensityUnits.KG_M3)
+            if (FromUnits == DensityUnits.KG_M3)
             {
                 switch (ToUnits)
                 {                    
@@ -361,7 +361,7 @@ namespace SmartCone
                         break;                        
                 }
             }
-            else if ((int)ToUnits == (int)DensityUnits.KG_M3)
+            else if (ToUnits == DensityUnits.KG_M3)
             {
                 switch (FromUnits)
                 {                                        
@@ -391,7 +391,7 @@ namespace SmartCone
         {
             double res = 0;
 
-            if ((int)FromUnits == (int)HeatValUnits.KJ_DM3)
+            if (FromUnits == HeatValUnits.KJ_DM3)
             {
                 switch (ToUnits)
                 {
@@ -426,7 +426,7 @@ namespace SmartCone
                         
                 }
             }
-            else if ((int)ToUnits == (int)HeatValUnits.KJ_DM3)
+            else if (ToUnits == HeatValUnits.KJ_DM3)
             {
                 switch (FromUnits)
                 {
@@ -470,7 +470,7 @@ namespace SmartCone
         {
             double res = 0;
 
-            if ((int)FromUnits == (int)DPUnits.INCH)
+            if (FromUnits == DPUnits.INCH)
             {
                 switch (ToUnits)
                 {
@@ -492,7 +492,7 @@ namespace SmartCone
                         break;
                 }
             }
-            else if ((int)ToUnits == (int)DPUnits.INCH)
+            else if (ToUnits == DPUnits.INCH)
             {
                 switch (FromUnits)
                 {
@@ -530,12 +530,12 @@ namespace SmartCone
             // Any conversion to ABPD returns the input unchanged, and this check runs before the
             // hub logic. If ABPD is the source and the target is a different unit, the value
             // matches no case and the result is 0.
-            if ((int)ToUnits == (int)FlowrateUnits.ABPD)
+            if (ToUnits == FlowrateUnits.ABPD)
             {
                 return Value;
             }
 
-            if ((int)FromUnits == (int)FlowrateUnits.MSCFD)
+            if (FromUnits == FlowrateUnits.MSCFD)
             {
                 switch (ToUnits)
                 {
@@ -585,7 +585,7 @@ namespace SmartCone
                         break;            
                 }            
             }
-            else if ((int)ToUnits == (int)FlowrateUnits.MSCFD)
+            else if (ToUnits == FlowrateUnits.MSCFD)
             {
                 switch (FromUnits)
                 {
@@ -644,7 +644,7 @@ namespace SmartCone
         {
             double res = 0;
 
-            if ((int)FromUnits == (int)MassUnits.LBS)
+            if (FromUnits == MassUnits.LBS)
             {
                 switch (ToUnits)
                 {
@@ -690,7 +690,7 @@ namespace SmartCone
                         break;
                 }
             }
-            else if ((int)ToUnits == (int)MassUnits.LBS)
+            else if (ToUnits == MassUnits.LBS)
             {
                 switch (FromUnits)
                 {
