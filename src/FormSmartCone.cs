@@ -131,7 +131,6 @@ namespace SmartCone
             // atmosphere offset when converting the range limits below, which lets gauge pressure
             // units be checked correctly.
             double atm_pressure = Units.ConvertPressure(UserData.atmP, (Units.PressureUnits)cmbAtmUnits.SelectedIndex, Units.PressureUnits.MPAA, 0.0);
-            double atm_pressure2 = Units.ConvertPressure(UserData.atmP, (Units.PressureUnits)cmbAtmUnits.SelectedIndex, Units.PressureUnits.PSIA, 0.0);
 
             if (!ValidateUserEntry(txtIsentropicExponent, "Isentropic Exponent", ref UserData.k, RangeType.POSITIVE)) return false;
             // This first switch sets the ranges for specific gravity, pressure and temperature for
@@ -187,11 +186,11 @@ namespace SmartCone
                     // The steam pressure ceiling depends on temperature. Up to 1073.15 K (800 °C)
                     // the limit is 100 MPa, and above that it is 10 MPa. The temperature has to be
                     // validated first because this choice depends on it.
-                    double _maxSteamBaseTempALl = Math.Round(Units.ConvertTemperature(1073.15, Units.TemperatureUnits.DEG_K, UserData.Tb_unit), 2);
+                    double _maxSteamBaseTemp = Math.Round(Units.ConvertTemperature(1073.15, Units.TemperatureUnits.DEG_K, UserData.Tb_unit), 2);
                     minVal = Math.Round(Units.ConvertPressure(7.25, Units.PressureUnits.PSIA, UserData.Pb_unit, atm_pressure), 3);
                     if (minVal < 0.0) minVal = 0.0;
 
-                    if (UserData.Tb <= _maxSteamBaseTempALl)
+                    if (UserData.Tb <= _maxSteamBaseTemp)
                     {
                         maxVal = Math.Round(Units.ConvertPressure(100.0, Units.PressureUnits.MPAA, UserData.Pb_unit, atm_pressure), 3);
                         if (!ValidateUserEntry(txtBasePreasure, "Base Pressure", ref UserData.Pb, RangeType.FULL_RANGE, minVal, maxVal)) return false;
