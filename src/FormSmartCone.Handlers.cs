@@ -213,7 +213,7 @@ namespace SmartCone
             // This flag makes cmbFluidCompressibilityType_SelectedIndexChanged skip its
             // recalculation while the index is set here, so a fluid change runs DoCalculations at
             // most once, at the end of this handler.
-            FluidTupeChange = true;
+            FluidTypeChange = true;
             // HC liquid and water use compressibility type 1, and every other fluid uses type 0.
             if ((cmbFluidType.SelectedIndex == 4) || (cmbFluidType.SelectedIndex == 5))
             {
@@ -223,7 +223,7 @@ namespace SmartCone
             {
                 cmbFluidCompressibilityType.SelectedIndex = 0;
             }
-            FluidTupeChange = false;
+            FluidTypeChange = false;
 
             // Steam, HC liquid and water take no flowing compressibility entry, so the box is
             // emptied and locked.
@@ -414,7 +414,7 @@ namespace SmartCone
         {
             // This is skipped while cmbFluid_SelectedIndexChanged is setting the type, because
             // that handler recalculates itself afterwards.
-            if (!FluidTupeChange && CalculationExecuted)
+            if (!FluidTypeChange && CalculationExecuted)
             {
                 if (!DoCalculations())
                 {

@@ -23,8 +23,8 @@ namespace SmartCone
         private Steam steam = new Steam();
         private Liquid liquid = new Liquid();
         private bool CalculationExecuted = false;
-        private bool FluidTupeChange = false;
-        private int prviousDensityUnitsIndex = 0;
+        private bool FluidTypeChange = false;
+        private int previousDensityUnitsIndex = 0;
 
         /// <summary>
         /// Selects the first meter, ARC and fluid and US units, so that the handlers set the current
@@ -618,7 +618,7 @@ namespace SmartCone
             // Calculate the volume sum.
             if (checkComponentsAGA8DetailTextBoxes() == true)
             {
-                textBoxVolumeSumAGA8Detail.Text = Convert.ToString(getVoulumeSumAGA8Detail());
+                textBoxVolumeSumAGA8Detail.Text = Convert.ToString(getVolumeSumAGA8Detail());
             }
             else textBoxVolumeSumAGA8Detail.Text = "######";
         }
@@ -630,10 +630,10 @@ namespace SmartCone
         /// </summary>
         private void comboBoxDensityUnits_SelectedIndexChanged(object sender, EventArgs e)
         {
-            txtFlowingDensity.Text = string.Format("{0:0.########}", Units.ConvertDensity( double.Parse(txtFlowingDensity.Text) , (Units.DensityUnits) prviousDensityUnitsIndex ,(Units.DensityUnits)cmbDensityUnits.SelectedIndex));
-            txtBaseDensity.Text = string.Format("{0:0.########}", Units.ConvertDensity( double.Parse( txtBaseDensity.Text),(Units.DensityUnits) prviousDensityUnitsIndex, (Units.DensityUnits) cmbDensityUnits.SelectedIndex));
+            txtFlowingDensity.Text = string.Format("{0:0.########}", Units.ConvertDensity( double.Parse(txtFlowingDensity.Text) , (Units.DensityUnits) previousDensityUnitsIndex ,(Units.DensityUnits)cmbDensityUnits.SelectedIndex));
+            txtBaseDensity.Text = string.Format("{0:0.########}", Units.ConvertDensity( double.Parse( txtBaseDensity.Text),(Units.DensityUnits) previousDensityUnitsIndex, (Units.DensityUnits) cmbDensityUnits.SelectedIndex));
             txtBaseDensityUnits.Text = cmbDensityUnits.Text;
-            prviousDensityUnitsIndex = cmbDensityUnits.SelectedIndex;
+            previousDensityUnitsIndex = cmbDensityUnits.SelectedIndex;
 
         }
 
@@ -732,7 +732,7 @@ namespace SmartCone
             {
                 if (!ValidateUserPercentage(box, 0.0, 100.0, showMessage, box.Name.Substring("textBox".Length))) return false;
             }
-            if (method == AGA8.Method.DETAIL && getVoulumeSumAGA8Detail() != 100.0)
+            if (method == AGA8.Method.DETAIL && getVolumeSumAGA8Detail() != 100.0)
             {
                 if (showMessage) MessageBox.Show("The AGA 8 Detail composition must sum to 100 %.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -750,7 +750,7 @@ namespace SmartCone
             return true;
         }
 
-        private double getVoulumeSumAGA8Detail()
+        private double getVolumeSumAGA8Detail()
         {
             double sum = 0.0;
             foreach (TextBox box in AGA8DetailTextBoxes) sum += Convert.ToDouble(box.Text);
