@@ -98,7 +98,7 @@ namespace SmartCone
             return ro_b;
         }
 
-        public double getFlowingComresibility()
+        public double getFlowingCompressibility()
         {
             return Z_f;
         }

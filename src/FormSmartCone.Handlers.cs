@@ -237,7 +237,7 @@ namespace SmartCone
             else
             {
                 txtFlowingCompressibility.Enabled = true;
-                txtFlowingCompressibility.Text = String.Format("{0:0.########}", naturalGasAGA8.getFlowingComresibility());
+                txtFlowingCompressibility.Text = String.Format("{0:0.########}", naturalGasAGA8.getFlowingCompressibility());
             }
 
             // The density overrides are disabled only for HC liquid.
@@ -266,7 +266,7 @@ namespace SmartCone
                     txtBaseDensity.Text = String.Format("{0:0.########}", CurrentFluid.getBaseDensity());
                     if (txtFlowingCompressibility.Enabled)
                     {
-                        txtFlowingCompressibility.Text = String.Format("{0:0.########}", CurrentFluid.getFlowingComresibility());
+                        txtFlowingCompressibility.Text = String.Format("{0:0.########}", CurrentFluid.getFlowingCompressibility());
                     }
                     UpdateFlowResults(CurrentFluid.DP_Table((Units.DPUnits)cmbDPUnits.SelectedIndex, (Units.FlowrateUnits)cmbFlowRateUnits.SelectedIndex));
                 }
@@ -423,7 +423,7 @@ namespace SmartCone
                     txtBaseDensity.Text = String.Format("{0:0.########}", CurrentFluid.getBaseDensity());
                     if (txtFlowingCompressibility.Enabled)
                     {
-                        txtFlowingCompressibility.Text = String.Format("{0:0.########}", CurrentFluid.getFlowingComresibility());
+                        txtFlowingCompressibility.Text = String.Format("{0:0.########}", CurrentFluid.getFlowingCompressibility());
                     }
                     UpdateFlowResults(CurrentFluid.DP_Table((Units.DPUnits)cmbDPUnits.SelectedIndex, (Units.FlowrateUnits)cmbFlowRateUnits.SelectedIndex));
                 }

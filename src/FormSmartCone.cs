@@ -479,7 +479,7 @@ namespace SmartCone
                 txtBaseDensity.Text = string.Format("{0:0.########}",CurrentFluid.getBaseDensity());
                 // The compressibility box is written only while it is enabled, which is only for
                 // fluid types that show a compressibility.
-                if (txtFlowingCompressibility.Enabled == true) txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingComresibility());
+                if (txtFlowingCompressibility.Enabled == true) txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingCompressibility());
                 UpdateFlowResults(CurrentFluid.DP_Table((Units.DPUnits)cmbDPUnits.SelectedIndex, (Units.FlowrateUnits)cmbFlowRateUnits.SelectedIndex));
             }
         }
@@ -541,7 +541,7 @@ namespace SmartCone
             }
             txtFlowingDensity.Text = string.Format("{0:0.########}", naturalGasAGA8.getFlowDensity());
             txtBaseDensity.Text = string.Format("{0:0.########}", naturalGasAGA8.getBaseDensity());
-            txtFlowingCompressibility.Text = string.Format("{0:0.########}", naturalGasAGA8.getFlowingComresibility());
+            txtFlowingCompressibility.Text = string.Format("{0:0.########}", naturalGasAGA8.getFlowingCompressibility());
             UpdateFlowResults(CurrentFluid.DP_Table((Units.DPUnits)cmbDPUnits.SelectedIndex, (Units.FlowrateUnits)cmbFlowRateUnits.SelectedIndex));
             
             return true;
@@ -608,7 +608,7 @@ namespace SmartCone
                 CurrentFluid.ClearResults();
                 txtFlowingDensity.Text = string.Format("{0:0.########}", CurrentFluid.getFlowDensity());
                 txtBaseDensity.Text = string.Format("{0:0.########}", CurrentFluid.getBaseDensity());
-                if (txtFlowingCompressibility.Enabled == true) txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingComresibility());
+                if (txtFlowingCompressibility.Enabled == true) txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingCompressibility());
                 UpdateFlowResults(CurrentFluid.DP_Table((Units.DPUnits)cmbDPUnits.SelectedIndex, (Units.FlowrateUnits)cmbFlowRateUnits.SelectedIndex));
             }
         }
@@ -779,7 +779,7 @@ namespace SmartCone
             }
             txtFlowingDensity.Text = string.Format("{0:0.########}", CurrentFluid.getFlowDensity());
             txtBaseDensity.Text = string.Format("{0:0.########}", CurrentFluid.getBaseDensity());
-            txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingComresibility());
+            txtFlowingCompressibility.Text = string.Format("{0:0.########}", CurrentFluid.getFlowingCompressibility());
             return true;
         }
 
